@@ -10,12 +10,12 @@ namespace RegexInWord.Helpers
         public static void CleanOldVersions()
         {
             var path = AppDomain.CurrentDomain.BaseDirectory;
-            // BaseDirectory ends with a backslash, so the first cut drops only that slash and the
-            // second drops this version's folder. For example, C:\x\apps\v2\ becomes C:\x\apps,
-            // the folder holding every version.
-            var lastSlashIndex = path.LastIndexOf("\\");
+            // BaseDirectory ends with a directory separator, so the first cut drops only that
+            // separator and the second drops this version's folder. For example, C:\x\apps\v2\
+            // becomes C:\x\apps, the folder holding every version.
+            var lastSlashIndex = path.LastIndexOf(Path.DirectorySeparatorChar);
             path = path.Substring(0, lastSlashIndex);
-            lastSlashIndex = path.LastIndexOf("\\");
+            lastSlashIndex = path.LastIndexOf(Path.DirectorySeparatorChar);
             path = path.Substring(0, lastSlashIndex);
             var dir = new DirectoryInfo(path);
             var allVersions = dir.EnumerateDirectories().OrderByDescending(d => d.CreationTime).ToList();

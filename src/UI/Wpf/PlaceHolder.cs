@@ -73,8 +73,7 @@ namespace RegexInWord.UI.Wpf
 
         private static void OnPlaceholderTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // Changing the text while enabled redraws the hint, even if the box holds text, until
-            // the next text change removes it.
+            // Changing the hint text while enabled redraws the hint, but only over an empty box.
             if (d is TextBox textBox && GetEnable(textBox))
                 ShowPlaceholder(textBox);
         }
@@ -111,8 +110,8 @@ namespace RegexInWord.UI.Wpf
             RemovePlaceholder(textBox);
 
             var placeholderText = GetPlaceholderText(textBox);
-            // An empty hint text leaves no adorner at all.
-            if (!string.IsNullOrEmpty(placeholderText))
+            // An empty hint text, or a box that holds text, leaves no adorner at all.
+            if (!string.IsNullOrEmpty(placeholderText) && string.IsNullOrEmpty(textBox.Text))
             {
                 var adorner = new PlaceholderAdorner(textBox, placeholderText);
                 adornerLayer.Add(adorner);
