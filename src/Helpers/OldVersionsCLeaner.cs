@@ -23,9 +23,10 @@ namespace RegexInWord.Helpers
             foreach (var item in allVersions)
             {
                 var startIndex = item.Name.IndexOf("_");
-                if (startIndex < 0)
+                // The 21 characters after the first underscore are the ID; a folder without them
+                // holds no version and is skipped.
+                if (startIndex < 0 || item.Name.Length < startIndex + 22)
                     continue;
-                // Expects at least 21 characters after the first underscore; those 21 are the ID.
                 var appID = item.Name.Substring(startIndex + 1, 21);
                 if (appIDs.Contains(appID))
                     continue;
