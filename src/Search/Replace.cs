@@ -11,11 +11,11 @@ namespace RegexInWord.Search
     {
         public string ReplacementStyleName
         {
-            get => _replacementstyleName;
-            set => SetProperty(ref _replacementstyleName, value);
+            get => _replacementStyleName;
+            set => SetProperty(ref _replacementStyleName, value);
         }
         public FindModel Replacement { get; set; } = new FindModel();
-        private string _replacementstyleName;
+        private string _replacementStyleName;
 
         public void ExecuteReplace()
         {
