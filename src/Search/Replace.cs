@@ -23,7 +23,7 @@ namespace RegexInWord.Search
 
             {
                 // Everything inside this block is recorded as one undo step under this name.
-                using (var recordUndo = new RecordUndo("חיפוש והחלפה", true))
+                using (new RecordUndo("חיפוש והחלפה", true))
                 {
                     var range = Selection.Range;
                     // Text is used as the regex pattern. An invalid pattern throws here, and the
