@@ -18,7 +18,7 @@ namespace RegexInWord.UI.Wpf
             _textBlock = new TextBlock
             {
                 Text = placeholderText,
-                Foreground = (Brush)Brushes.LightGray,
+                Foreground = Brushes.LightGray,
                 IsHitTestVisible = false,
                 VerticalAlignment = VerticalAlignment.Center,
                 Margin = new Thickness(0, 0, 0, 10),
